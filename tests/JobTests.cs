@@ -97,8 +97,9 @@ public class JobTests {
 	public void AxesWalkThePlayerAndWhereItStandsTiltsTheShip () {
 		Play ("a_p1");
 		Transform red = Find ("RedPlayer(Clone)"), ship1 = Find ("Ship1");
+		//1.5 left of COM the ship leans 0.6 degrees a second
 		Run ("", 100);
-		Assert.True (ship1.localEulerAngles.z > 0);
+		Assert.Equal (1.22, ship1.localEulerAngles.z, 2);
 		float x = red.position.x - ship1.position.x;
 		Run ("h_p1=1");
 		Assert.Equal (x + 0.2f, red.position.x - ship1.position.x, 4);
@@ -115,7 +116,9 @@ public class JobTests {
 	public void TheShipSailsTiltingAndDriftingNoFurtherThanItsLimits () {
 		Play ("a_p1");
 		Transform ship = Find ("Ship"), side = Find ("ShipSide"), camera = Find ("Main Camera");
-		Run ("", 600);
+		//Out to the ship's left side, where the ship leans its most
+		Run ("h_p1=-1", 40);
+		Run ("h_p1=0", 560);
 		Assert.InRange (ship.position.z, 47, 49);
 		Assert.Equal (25, Find ("Ship1").localEulerAngles.z);
 		Assert.Equal (-15, side.position.x);
@@ -154,6 +157,11 @@ public class JobTests {
 		Assert.False (DeathManager.player1dead);
 		Vector3 ship1 = Find ("Ship1").position;
 		Assert.Equal (new Vector3 (ship1.x, 10, ship1.z - 1).ToString (), Find ("RedPlayer(Clone)").position.ToString ());
+		//Without red, blue comes back too
+		Play ("a_p2");
+		Run ("BluePlayer(Clone)>Sea");
+		Run ("", 120);
+		Assert.NotNull (GameObject.Find ("BluePlayer(Clone)"));
 	}
 
 	[Fact]
@@ -179,7 +187,7 @@ public class JobTests {
 		Open ("Test");
 		NavMeshAgent agent = GameObject.Find ("NavMeshCam").GetComponent<NavMeshAgent> ();
 		List<Vector3> destinations = new List<Vector3> ();
-		for (int frame = 0; frame < 560; frame++) {
+		for (int frame = 0; frame < 540; frame++) {
 			Run ("");
 			if (destinations.Count == 0 || destinations[^1] != agent.destination) {
 				destinations.Add (agent.destination);
@@ -199,6 +207,9 @@ public class JobTests {
 		Run ("");
 		Assert.Equal (scale * 1.01f, ripple.localScale.x, 5);
 		Assert.Equal (1, Engine.scene.Count (g => g.name == "Ripple(Clone)"));
+		//Only the first ripple spawns on a later click
+		Run ("Fire1");
+		Assert.Equal (2, Engine.scene.Count (g => g.name.StartsWith ("Ripple(Clone)")));
 	}
 
 	[Fact]

@@ -36,12 +36,17 @@ public class DeathManager : MonoBehaviour {
 	
 
 	void Update () {
-		//If the first player is null
+		//Find each player that is not found yet
 		if (player1 == null) {
-			//Find all of the players
 			player1 = GameObject.FindGameObjectWithTag ("RedPlayer");
+		}
+		if (player2 == null) {
 			player2 = GameObject.FindGameObjectWithTag ("BluePlayer");
+		}
+		if (player3 == null) {
 			player3 = GameObject.FindGameObjectWithTag ("GreenPlayer");
+		}
+		if (player4 == null) {
 			player4 = GameObject.FindGameObjectWithTag ("YellowPlayer");
 		}
 

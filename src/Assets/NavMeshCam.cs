@@ -28,47 +28,47 @@ public class NavMeshCam : MonoBehaviour {
 	void Update () {
 		Debug.Log (agent.destination);
 		Debug.Log (one.transform.position);
-		if (transform.position.x == one.transform.position.x) {
-			if (transform.position.z == one.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - one.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - one.transform.position.z) < 0.1f) {
 				agent.SetDestination (two.transform.position);
 			}	
 		}
-		if (transform.position.x == two.transform.position.x) {
-			if (transform.position.z == two.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - two.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - two.transform.position.z) < 0.1f) {
 				agent.SetDestination (three.transform.position);
 			}	
 		}
-		if (transform.position.x == three.transform.position.x) {
-			if (transform.position.z == three.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - three.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - three.transform.position.z) < 0.1f) {
 				agent.SetDestination (four.transform.position);
 			}	
 		}
-		if (transform.position.x == four.transform.position.x) {
-			if (transform.position.z == four.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - four.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - four.transform.position.z) < 0.1f) {
 				agent.SetDestination (five.transform.position);
 			}	
 		}
-		if (transform.position.x == five.transform.position.x) {
-			if (transform.position.z == five.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - five.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - five.transform.position.z) < 0.1f) {
 				agent.SetDestination (six.transform.position);
 			}	
-		}if (transform.position.x == six.transform.position.x) {
-			if (transform.position.z == six.transform.position.z) {
+		}if (Mathf.Abs (transform.position.x - six.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - six.transform.position.z) < 0.1f) {
 				agent.SetDestination (seven.transform.position);
 			}	
 		}
-		if (transform.position.x == seven.transform.position.x) {
-			if (transform.position.z == seven.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - seven.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - seven.transform.position.z) < 0.1f) {
 				agent.SetDestination (eight.transform.position);
 			}	
 		}
-		if (transform.position.x == eight.transform.position.x) {
-			if (transform.position.z == eight.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - eight.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - eight.transform.position.z) < 0.1f) {
 				agent.SetDestination (nine.transform.position);
 			}	
 		}
-		if (transform.position.x == nine.transform.position.x) {
-			if (transform.position.z == nine.transform.position.z) {
+		if (Mathf.Abs (transform.position.x - nine.transform.position.x) < 0.1f) {
+			if (Mathf.Abs (transform.position.z - nine.transform.position.z) < 0.1f) {
 				agent.SetDestination (one.transform.position);
 			}	
 		}

@@ -20,7 +20,7 @@ public class PlayerMovement : MonoBehaviour {
 
 	void Update () {
 		//Find the distance from basecenter to the player
-		distanceFromCenter = Vector3.Distance (centerOfShip.transform.position, transform.position);
+		distanceFromCenter = Mathf.Abs (centerOfShip.transform.position.x - transform.position.x);
 		if (transform.position.x > centerOfShip.transform.position.x) {
 			distanceFromCenter = -distanceFromCenter;
 		}

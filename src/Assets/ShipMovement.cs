@@ -65,6 +65,8 @@ public class ShipMovement : MonoBehaviour {
 	//Rotate the ship depending on the total weight
 	void rotateShip() {
 		rotationZ += speed * Time.deltaTime * totalWeight;
+		//The players weigh in anew for each step
+		totalWeight = 0;
 		rotationZ = Mathf.Clamp (rotationZ, minRotation, maxRotation);
 		transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, rotationZ);
 	}

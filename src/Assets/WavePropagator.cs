@@ -3,6 +3,8 @@ using UnityEngine;
 public class WavePropagator : MonoBehaviour {
 	Transform wavePropogator;
 	public float speed;
+	//A ripple that a click spawned only grows
+	bool spawned;
 	// Use this for initialization
 	void Start () {
 		wavePropogator = GetComponent<Transform> ();
@@ -10,12 +12,12 @@ public class WavePropagator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetButtonDown("Fire1")){
+		if(!spawned && Input.GetButtonDown("Fire1")){
 			Vector3 position;
 			position = Input.mousePosition;
 			position.z = 19.3f;
 			Vector3 v = Camera.main.ScreenToWorldPoint(position);
-			Instantiate (wavePropogator, v, Quaternion.identity);
+			Instantiate (wavePropogator, v, Quaternion.identity).GetComponent<WavePropagator> ().spawned = true;
 		}
 
 		Vector3 scale = this.GetComponent<Transform> ().localScale;

@@ -74,6 +74,10 @@ namespace UnityEngine {
 			return value < min ? min : value > max ? max : value;
 		}
 
+		public static float Abs (float f) {
+			return MathF.Abs (f);
+		}
+
 		public static float Sin (float f) {
 			return MathF.Sin (f);
 		}
